@@ -1,0 +1,9 @@
+namespace eUpisi.REST.Model {
+    /// <summary>
+    /// Carries nothing but an Id.
+    /// </summary>
+    public class ZatvUpisniKrug
+    {
+        public int Id { set; get; }
+    }
+}
