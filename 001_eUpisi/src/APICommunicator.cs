@@ -1026,10 +1026,10 @@ namespace eUpisi
         }
 
         /// <summary>
-        /// Sends the given EventLog item as it is. AddEventLog(string, string) below builds an
-        /// EventLogClass instead.
+        /// Sends the given EventLogClass item as it is. AddEventLog(string, string) below builds its
+        /// EventLogClass itself.
         /// </summary>
-        public static bool AddEventLog(EventLog item, ref string responseStr)
+        public static bool AddEventLog(EventLogClass item, ref string responseStr)
         {
             bool result;
             try

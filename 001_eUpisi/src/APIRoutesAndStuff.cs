@@ -23,7 +23,7 @@ namespace eUpisi
 
         public static string SelectAllPotrebnaDokumentacijaBySvrhaId(int svrhaId = 2)
         {
-            return GetServerCombinedString() + "/sel/all/dokumentacija/stavke";
+            return GetServerCombinedString() + "/sel/all/dokumentacija/stavke/" + svrhaId;
         }
 
         #endregion
