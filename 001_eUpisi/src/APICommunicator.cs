@@ -932,6 +932,8 @@ namespace eUpisi
                 dl.AppendLine("STATUS CODE: " + httpResponse.StatusCode.ToString());
                 dl.AppendLine("STATUS DESCRIPTION: " + httpResponse.StatusDescription);
                 dl.AppendLine("HEADER: " + httpResponse.Headers.ToString());
+                // Closing the unread response frees its connection for the next call.
+                httpResponse.Close();
                 responseStr = dl.ToString();
                 result = true;
             }
@@ -972,6 +974,7 @@ namespace eUpisi
                 dl.AppendLine("STATUS CODE: " + httpResponse.StatusCode.ToString());
                 dl.AppendLine("STATUS DESCRIPTION: " + httpResponse.StatusDescription);
                 dl.AppendLine("HEADER: " + httpResponse.Headers.ToString());
+                httpResponse.Close();
                 responseStr = dl.ToString();
                 result = true;
             }
@@ -1012,6 +1015,7 @@ namespace eUpisi
                 dl.AppendLine("STATUS CODE: " + httpResponse.StatusCode.ToString());
                 dl.AppendLine("STATUS DESCRIPTION: " + httpResponse.StatusDescription);
                 dl.AppendLine("HEADER: " + httpResponse.Headers.ToString());
+                httpResponse.Close();
                 responseStr = dl.ToString();
                 result = true;
             }
@@ -1053,6 +1057,7 @@ namespace eUpisi
                 dl.AppendLine("STATUS CODE: " + httpResponse.StatusCode.ToString());
                 dl.AppendLine("STATUS DESCRIPTION: " + httpResponse.StatusDescription);
                 dl.AppendLine("HEADER: " + httpResponse.Headers.ToString());
+                httpResponse.Close();
                 responseStr = dl.ToString();
                 result = true;
             }
@@ -1101,6 +1106,7 @@ namespace eUpisi
                 dl.AppendLine("STATUS CODE: " + httpResponse.StatusCode.ToString());
                 dl.AppendLine("STATUS DESCRIPTION: " + httpResponse.StatusDescription);
                 dl.AppendLine("HEADER: " + httpResponse.Headers.ToString());
+                httpResponse.Close();
             }
             catch (Exception ex)
             {
@@ -1138,6 +1144,7 @@ namespace eUpisi
                 dl.AppendLine("STATUS CODE: " + httpResponse.StatusCode.ToString());
                 dl.AppendLine("STATUS DESCRIPTION: " + httpResponse.StatusDescription);
                 dl.AppendLine("HEADER: " + httpResponse.Headers.ToString());
+                httpResponse.Close();
                 responseStr = dl.ToString();
                 result = true;
             }
@@ -1227,6 +1234,7 @@ namespace eUpisi
                 dl.AppendLine("STATUS CODE: " + httpResponse.StatusCode.ToString());
                 dl.AppendLine("STATUS DESCRIPTION: " + httpResponse.StatusDescription);
                 dl.AppendLine("HEADER: " + httpResponse.Headers.ToString());
+                httpResponse.Close();
                 responseStr = dl.ToString();
                 result = true;
             }
@@ -1267,6 +1275,7 @@ namespace eUpisi
                 dl.AppendLine("STATUS CODE: " + httpResponse.StatusCode.ToString());
                 dl.AppendLine("STATUS DESCRIPTION: " + httpResponse.StatusDescription);
                 dl.AppendLine("HEADER: " + httpResponse.Headers.ToString());
+                httpResponse.Close();
                 responseStr = dl.ToString();
                 result = true;
             }
@@ -1308,6 +1317,7 @@ namespace eUpisi
                 dl.AppendLine("STATUS CODE: " + httpResponse.StatusCode.ToString());
                 dl.AppendLine("STATUS DESCRIPTION: " + httpResponse.StatusDescription);
                 dl.AppendLine("HEADER: " + httpResponse.Headers.ToString());
+                httpResponse.Close();
                 responseStr = dl.ToString();
                 result = true;
             }
@@ -1348,6 +1358,7 @@ namespace eUpisi
                 dl.AppendLine("STATUS CODE: " + httpResponse.StatusCode.ToString());
                 dl.AppendLine("STATUS DESCRIPTION: " + httpResponse.StatusDescription);
                 dl.AppendLine("HEADER: " + httpResponse.Headers.ToString());
+                httpResponse.Close();
                 responseStr = dl.ToString();
                 result = true;
             }
@@ -1388,6 +1399,7 @@ namespace eUpisi
                 dl.AppendLine("STATUS CODE: " + httpResponse.StatusCode.ToString());
                 dl.AppendLine("STATUS DESCRIPTION: " + httpResponse.StatusDescription);
                 dl.AppendLine("HEADER: " + httpResponse.Headers.ToString());
+                httpResponse.Close();
                 responseStr = dl.ToString();
                 result = true;
             }
@@ -1429,6 +1441,7 @@ namespace eUpisi
                 dl.AppendLine("STATUS CODE: " + httpResponse.StatusCode.ToString());
                 dl.AppendLine("STATUS DESCRIPTION: " + httpResponse.StatusDescription);
                 dl.AppendLine("HEADER: " + httpResponse.Headers.ToString());
+                httpResponse.Close();
                 responseStr = dl.ToString();
                 result = true;
             }
@@ -1469,6 +1482,7 @@ namespace eUpisi
                 dl.AppendLine("STATUS CODE: " + httpResponse.StatusCode.ToString());
                 dl.AppendLine("STATUS DESCRIPTION: " + httpResponse.StatusDescription);
                 dl.AppendLine("HEADER: " + httpResponse.Headers.ToString());
+                httpResponse.Close();
                 responseStr = dl.ToString();
                 result = true;
             }
@@ -1509,6 +1523,7 @@ namespace eUpisi
                 dl.AppendLine("STATUS CODE: " + httpResponse.StatusCode.ToString());
                 dl.AppendLine("STATUS DESCRIPTION: " + httpResponse.StatusDescription);
                 dl.AppendLine("HEADER: " + httpResponse.Headers.ToString());
+                httpResponse.Close();
                 responseStr = dl.ToString();
                 result = true;
             }
