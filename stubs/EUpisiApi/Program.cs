@@ -203,7 +203,8 @@ namespace EUpisiApi
         {
             Ruta("POST", ruta, (a, t) =>
             {
-                JObject red = new JObject(t.Properties().Where(p => Tablica(tablica).First().Property(p.Name) != null));
+                JObject stupci = Tablica(tablica).First();
+                JObject red = new JObject(t.Properties().Where(p => stupci.Property(p.Name) != null));
                 red["Id"] = Tablica(tablica).Select(r => (int)r["Id"]).DefaultIfEmpty(0).Max() + 1;
                 ((JArray)Baza[tablica]).Add(red);
                 return red;
@@ -295,7 +296,7 @@ namespace EUpisiApi
             foreach (JObject zahtjev in Redovi("ZahtjevZaUpis", "UpisniKrug_Id", upisniKrugId).Where(r => (int)r["Aktivan"] == 1))
             {
                 JObject clan = Red("Clan", zahtjev["ClanId"]);
-                foreach (JObject izbor in Redovi("ZahtjevZaUpisObjekt", "ZahtjevZaUpisId", (string)zahtjev["Id"]))
+                foreach (JObject izbor in Spoji("ZahtjevZaUpisObjekt", Redovi("ZahtjevZaUpisObjekt", "ZahtjevZaUpisId", (string)zahtjev["Id"])))
                 {
                     JObject r = (JObject)zahtjev.DeepClone();
                     foreach (string polje in new[] { "EvidencijskiBroj", "Ime", "Prezime", "InvalidnaOsoba" })
@@ -304,9 +305,9 @@ namespace EUpisiApi
                     }
                     r["Izbor"] = izbor["Izbor"];
                     r["ObjektId"] = izbor["ObjektId"];
-                    r["Naziv"] = Red("Objekt", izbor["ObjektId"])["Naziv"];
+                    r["Naziv"] = izbor["NazivObjekta"];
                     r["ProgramId"] = izbor["ProgramId"];
-                    r["NazivPrograma"] = Red("Program", izbor["ProgramId"])["Naziv"];
+                    r["NazivPrograma"] = izbor["NazivPrograma"];
                     redovi.Add(r);
                 }
             }
