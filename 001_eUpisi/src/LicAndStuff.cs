@@ -31,10 +31,9 @@ namespace eUpisi
             try
             {
                 byte[] bytes = Convert.FromBase64String(base64String);
-                using (var ms = new System.IO.MemoryStream(bytes, 0, bytes.Length))
-                {
-                    return Image.FromStream(ms, true);
-                }
+                // The image reads from its stream for as long as it lives, so the stream stays open.
+                var ms = new System.IO.MemoryStream(bytes, 0, bytes.Length);
+                return Image.FromStream(ms, true);
             }
             catch (Exception e)
             {
