@@ -369,9 +369,8 @@ namespace eUpisi
         }
 
         /// <summary>
-        /// Uses the same route builder, GetAllRezultatiByUpisni, as GetAllRezultatiByUpisniKrug.
-        /// Here the same body is read as ZahtjevZaUpisClass, so only the fields that type declares
-        /// are filled.
+        /// Applications of one enrolment round, read from the route GetAllZahtjeviByUpisniRokId.
+        /// Returns null on any failure.
         /// </summary>
         public static List<ZahtjevZaUpisClass> GetAllZahtjeviByUpisniKrug(int id)
         {
@@ -383,7 +382,7 @@ namespace eUpisi
                 using (NXWebClient webApiProxy = new NXWebClient())
                 {
                     webApiProxy.Credentials = new NetworkCredential(APIRoutesAndStuff.APIUsername, APIRoutesAndStuff.APIPass);
-                    response = webApiProxy.DownloadString(APIRoutesAndStuff.GetAllRezultatiByUpisni(id));
+                    response = webApiProxy.DownloadString(APIRoutesAndStuff.GetAllZahtjeviByUpisniRokId(id));
                 }
                 List<ZahtjevZaUpisClass> items = JsonConvert.DeserializeObject<List<ZahtjevZaUpisClass>>(response);
                 result = items;
@@ -862,7 +861,7 @@ namespace eUpisi
                 // the response body is governed by ReadWriteTimeout instead, which keeps its
                 // default here.
                 httpWebRequest.Timeout = 3000;
-                httpWebRequest.Accept = "Accept=application/json";
+                httpWebRequest.Accept = "application/json";
                 // Without chunking, the body is buffered in full and sent with a Content-Length
                 // header. The request is therefore not sent until the writer below is closed.
                 httpWebRequest.SendChunked = false;
@@ -921,7 +920,7 @@ namespace eUpisi
                 httpWebRequest.ContentType = "application/json";
                 httpWebRequest.Method = "POST";
                 httpWebRequest.Timeout = 3000;
-                httpWebRequest.Accept = "Accept=application/json";
+                httpWebRequest.Accept = "application/json";
                 httpWebRequest.SendChunked = false;
                 using (StreamWriter streamWriter = new StreamWriter(httpWebRequest.GetRequestStream()))
                 {
@@ -963,7 +962,7 @@ namespace eUpisi
                 httpWebRequest.ContentType = "application/json";
                 httpWebRequest.Method = "POST";
                 httpWebRequest.Timeout = 3000;
-                httpWebRequest.Accept = "Accept=application/json";
+                httpWebRequest.Accept = "application/json";
                 httpWebRequest.SendChunked = false;
                 using (StreamWriter streamWriter = new StreamWriter(httpWebRequest.GetRequestStream()))
                 {
@@ -1004,7 +1003,7 @@ namespace eUpisi
                 httpWebRequest.ContentType = "application/json";
                 httpWebRequest.Method = "POST";
                 httpWebRequest.Timeout = 3000;
-                httpWebRequest.Accept = "Accept=application/json";
+                httpWebRequest.Accept = "application/json";
                 httpWebRequest.SendChunked = false;
                 using (StreamWriter streamWriter = new StreamWriter(httpWebRequest.GetRequestStream()))
                 {
@@ -1046,7 +1045,7 @@ namespace eUpisi
                 httpWebRequest.ContentType = "application/json";
                 httpWebRequest.Method = "POST";
                 httpWebRequest.Timeout = 3000;
-                httpWebRequest.Accept = "Accept=application/json";
+                httpWebRequest.Accept = "application/json";
                 httpWebRequest.SendChunked = false;
                 using (StreamWriter streamWriter = new StreamWriter(httpWebRequest.GetRequestStream()))
                 {
@@ -1095,7 +1094,7 @@ namespace eUpisi
                 httpWebRequest.Credentials = new NetworkCredential(APIRoutesAndStuff.APIUsername, APIRoutesAndStuff.APIPass);
                 httpWebRequest.ContentType = "application/json";
                 httpWebRequest.Method = "POST";
-                httpWebRequest.Accept = "Accept=application/json";
+                httpWebRequest.Accept = "application/json";
                 httpWebRequest.SendChunked = false;
                 using (StreamWriter streamWriter = new StreamWriter(httpWebRequest.GetRequestStream()))
                 {
@@ -1132,7 +1131,7 @@ namespace eUpisi
                 httpWebRequest.ContentType = "application/json";
                 httpWebRequest.Method = "POST";
                 httpWebRequest.Timeout = 3000;
-                httpWebRequest.Accept = "Accept=application/json";
+                httpWebRequest.Accept = "application/json";
                 httpWebRequest.SendChunked = false;
                 using (StreamWriter streamWriter = new StreamWriter(httpWebRequest.GetRequestStream()))
                 {
@@ -1175,7 +1174,7 @@ namespace eUpisi
                 httpWebRequest.ContentType = "application/json";
                 httpWebRequest.Method = "POST";
                 httpWebRequest.Timeout = 3000;
-                httpWebRequest.Accept = "Accept=application/json";
+                httpWebRequest.Accept = "application/json";
                 httpWebRequest.SendChunked = false;
                 using (StreamWriter streamWriter = new StreamWriter(httpWebRequest.GetRequestStream()))
                 {
@@ -1192,6 +1191,7 @@ namespace eUpisi
                 dl.AppendLine("STATUS CODE: " + httpResponse.StatusCode.ToString());
                 dl.AppendLine("STATUS DESCRIPTION: " + httpResponse.StatusDescription);
                 dl.AppendLine("HEADER: " + httpResponse.Headers.ToString());
+                httpResponse.Close();
                 responseStr = dl.ToString();
                 result = true;
             }
@@ -1223,7 +1223,7 @@ namespace eUpisi
                 httpWebRequest.ContentType = "application/json";
                 httpWebRequest.Method = "POST";
                 httpWebRequest.Timeout = 3000;
-                httpWebRequest.Accept = "Accept=application/json";
+                httpWebRequest.Accept = "application/json";
                 httpWebRequest.SendChunked = false;
                 using (StreamWriter streamWriter = new StreamWriter(httpWebRequest.GetRequestStream()))
                 {
@@ -1264,7 +1264,7 @@ namespace eUpisi
                 httpWebRequest.ContentType = "application/json";
                 httpWebRequest.Method = "POST";
                 httpWebRequest.Timeout = 3000;
-                httpWebRequest.Accept = "Accept=application/json";
+                httpWebRequest.Accept = "application/json";
                 httpWebRequest.SendChunked = false;
                 using (StreamWriter streamWriter = new StreamWriter(httpWebRequest.GetRequestStream()))
                 {
@@ -1306,7 +1306,7 @@ namespace eUpisi
                 httpWebRequest.ContentType = "application/json";
                 httpWebRequest.Method = "POST";
                 httpWebRequest.Timeout = 3000;
-                httpWebRequest.Accept = "Accept=application/json";
+                httpWebRequest.Accept = "application/json";
                 httpWebRequest.SendChunked = false;
                 using (StreamWriter streamWriter = new StreamWriter(httpWebRequest.GetRequestStream()))
                 {
@@ -1347,7 +1347,7 @@ namespace eUpisi
                 httpWebRequest.ContentType = "application/json";
                 httpWebRequest.Method = "POST";
                 httpWebRequest.Timeout = 3000;
-                httpWebRequest.Accept = "Accept=application/json";
+                httpWebRequest.Accept = "application/json";
                 httpWebRequest.SendChunked = false;
                 using (StreamWriter streamWriter = new StreamWriter(httpWebRequest.GetRequestStream()))
                 {
@@ -1388,7 +1388,7 @@ namespace eUpisi
                 httpWebRequest.ContentType = "application/json";
                 httpWebRequest.Method = "POST";
                 httpWebRequest.Timeout = 3000;
-                httpWebRequest.Accept = "Accept=application/json";
+                httpWebRequest.Accept = "application/json";
                 httpWebRequest.SendChunked = false;
                 using (StreamWriter streamWriter = new StreamWriter(httpWebRequest.GetRequestStream()))
                 {
@@ -1430,7 +1430,7 @@ namespace eUpisi
                 httpWebRequest.ContentType = "application/json";
                 httpWebRequest.Method = "POST";
                 httpWebRequest.Timeout = 3000;
-                httpWebRequest.Accept = "Accept=application/json";
+                httpWebRequest.Accept = "application/json";
                 httpWebRequest.SendChunked = false;
                 using (StreamWriter streamWriter = new StreamWriter(httpWebRequest.GetRequestStream()))
                 {
@@ -1471,7 +1471,7 @@ namespace eUpisi
                 httpWebRequest.ContentType = "application/json";
                 httpWebRequest.Method = "POST";
                 httpWebRequest.Timeout = 3000;
-                httpWebRequest.Accept = "Accept=application/json";
+                httpWebRequest.Accept = "application/json";
                 httpWebRequest.SendChunked = false;
                 using (StreamWriter streamWriter = new StreamWriter(httpWebRequest.GetRequestStream()))
                 {
@@ -1512,7 +1512,7 @@ namespace eUpisi
                 httpWebRequest.ContentType = "application/json";
                 httpWebRequest.Method = "POST";
                 httpWebRequest.Timeout = 3000;
-                httpWebRequest.Accept = "Accept=application/json";
+                httpWebRequest.Accept = "application/json";
                 httpWebRequest.SendChunked = false;
                 using (StreamWriter streamWriter = new StreamWriter(httpWebRequest.GetRequestStream()))
                 {

@@ -13,7 +13,7 @@ namespace eUpisi
 
         public static string CheckLoginByUsernameAndPass(string username, string password)
         {
-            return GetServerCombinedString() + "/sel/djelatnik/by/username/and/password/" + username + "," + password;
+            return GetServerCombinedString() + "/sel/djelatnik/by/username/and/password/" + System.Uri.EscapeDataString(username) + "," + System.Uri.EscapeDataString(password);
         }
 
         #endregion
@@ -72,7 +72,7 @@ namespace eUpisi
         //evidencijskiBroj as string
         public static string GetClanByEvidBroj(string evidBroj)
         {
-            return GetServerCombinedString() + "/sel/clan/by/evidencijski/broj/" + evidBroj;
+            return GetServerCombinedString() + "/sel/clan/by/evidencijski/broj/" + System.Uri.EscapeDataString(evidBroj);
         }
 
         #endregion
@@ -107,7 +107,7 @@ namespace eUpisi
         //string oib
         public static string GetClanByOib(string oib)
         {
-            return GetServerCombinedString() + "/sel/clan/by/oib/" + oib;
+            return GetServerCombinedString() + "/sel/clan/by/oib/" + System.Uri.EscapeDataString(oib);
         }
 
         #endregion

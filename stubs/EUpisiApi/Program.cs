@@ -32,7 +32,7 @@ namespace EUpisiApi
             {
                 HttpListenerContext kontekst = slusatelj.GetContext();
                 string tijelo = new StreamReader(kontekst.Request.InputStream, Encoding.UTF8).ReadToEnd();
-                string ruta = Uri.UnescapeDataString(kontekst.Request.Url.AbsolutePath);
+                string ruta = kontekst.Request.RawUrl.Split('?')[0];
                 string tekst = "";
                 JToken odgovor;
                 try
@@ -96,6 +96,7 @@ namespace EUpisiApi
             Odabir("/sel/zahtjev/za/upis/objekt/by/zahtjev/id/", "ZahtjevZaUpisObjekt", "ZahtjevZaUpisId");
             Odabir("/sel/zahtjev/za/upis/dokumentacija/by/id/", "ZahtjevZaUpisDokumentacija", "ZahtjevZaUpisId");
             Odabir("/sel/objekti/program/by/objektid/", "ObjektProgram", "ObjektId");
+            Odabir("/sel/all/zahtjevi/by/upisni/", "ZahtjevZaUpis", "UpisniKrug_Id");
             Jedan("/sel/clan/by/id/", "Clan", "Id");
             Jedan("/sel/clan/by/oib/", "Clan", "OIB");
             Jedan("/sel/clan/by/evidencijski/broj/", "Clan", "EvidencijskiBroj");
@@ -106,7 +107,7 @@ namespace EUpisiApi
                 Spoji("ZahtjevZaUpis", Redovi("ZahtjevZaUpis", "UpisniKrug_Id", (string)AktivanKrug()?["Id"])));
             Ruta("GET", "/sel/djelatnik/by/username/and/password/", (a, t) =>
             {
-                string[] prijava = a.Split(new[] { ',' }, 2);
+                string[] prijava = a.Split(new[] { ',' }, 2).Select(Uri.UnescapeDataString).ToArray();
                 return (JToken)Tablica("Korisnik").FirstOrDefault(r => (string)r["KorisnickoIme"] == prijava[0] && prijava.Length == 2 && (string)r["Lozinka"] == prijava[1]) ?? JValue.CreateNull();
             });
             Ruta("GET", "/sel/max/broj/zahtjeva/by/ukrug/and/godina/", (a, t) =>
@@ -157,8 +158,8 @@ namespace EUpisiApi
         }
 
         /// <summary>
-        /// A route ending in "/" takes one more segment as its argument; any other matches as it is.
-        /// False where no route fits, or where a PUT's id has no row.
+        /// A route ending in "/" takes one more segment, still escaped, as its argument; any other
+        /// matches as it is. False where no route fits, or where a PUT's id has no row.
         /// </summary>
         public bool Odgovori(string metoda, string ruta, string tijelo, out JToken odgovor)
         {
@@ -192,7 +193,7 @@ namespace EUpisiApi
 
         private void Jedan(string ruta, string tablica, string polje)
         {
-            Ruta("GET", ruta, (a, t) => (JToken)Redovi(tablica, polje, a).FirstOrDefault() ?? JValue.CreateNull());
+            Ruta("GET", ruta, (a, t) => (JToken)Redovi(tablica, polje, Uri.UnescapeDataString(a)).FirstOrDefault() ?? JValue.CreateNull());
         }
 
         /// <summary>

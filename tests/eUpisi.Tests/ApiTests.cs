@@ -27,21 +27,21 @@ namespace eUpisi.Tests
 
             Assert.True(APICommunicator.AddNewDjelatnik(new Korisnik { ImePrezime = "Iva Jurić", KorisnickoIme = "iva", Lozinka = "iva1" }, ref odgovor));
             Korisnik iva = APICommunicator.GetAllDjelatnici().Single(k => k.KorisnickoIme == "iva");
-            iva.Lozinka = "iva2";
+            iva.Lozinka = "iva/2#?";
             Assert.True(APICommunicator.UpdateDjelatnik(iva, ref odgovor));
-            Assert.Equal("Iva Jurić", APICommunicator.CheckLoginByUsernameAndPass("iva", "iva2").ImePrezime);
+            Assert.Equal("Iva Jurić", APICommunicator.CheckLoginByUsernameAndPass("iva", "iva/2#?").ImePrezime);
         }
 
         [Fact]
         public void Clanovi_UpisTrazenjeIIzmjena()
         {
-            var clan = new Clan { EvidencijskiBroj = "E-100", Ime = "Ema", Prezime = "Perić", OIB = "33333333333", DatumRodenja = new DateTime(2022, 1, 20), Majka = "Lea Perić" };
+            var clan = new Clan { EvidencijskiBroj = "E/100", Ime = "Ema", Prezime = "Perić", OIB = "33333333333", DatumRodenja = new DateTime(2022, 1, 20), Majka = "Lea Perić" };
             int id = 0;
             Assert.True(APICommunicator.AddNewClan(clan, ref odgovor, ref id));
             Assert.True(id > 2);
             Assert.Equal("Ema Perić", APICommunicator.GetClanById(id).ImePrezimeExp);
             Assert.Equal(id, APICommunicator.GetClanByOib("33333333333").Id);
-            Assert.Equal(id, APICommunicator.GetClanByEvidBroj("E-100").Id);
+            Assert.Equal(id, APICommunicator.GetClanByEvidBroj("E/100").Id);
             Assert.Null(APICommunicator.GetClanByOib("00000000000"));
 
             clan.Id = id;
@@ -69,7 +69,7 @@ namespace eUpisi.Tests
             Assert.Equal("Luka Babić", APICommunicator.GetAllZahtjeviZaUpis().Single(z => z.Id == zahtjev.Id).Clan);
             Assert.Contains(APICommunicator.GetAllZahtjeviZaUpisAktivniUpisniKrug(), z => z.Id == zahtjev.Id);
             Assert.DoesNotContain(APICommunicator.GetAllZahtjeviZaUpisAktivniUpisniKrug(), z => z.UpisniKrug_Id == 1);
-            Assert.Contains(APICommunicator.GetAllZahtjeviByUpisniKrug(2), z => z.Id == 2);
+            Assert.Equal(new[] { 1, 2, zahtjev.Id }, APICommunicator.GetAllZahtjeviByUpisniKrug(2).Select(z => z.Id));
 
             zahtjev.Napomena = "Dopuniti potvrdu";
             Assert.True(APICommunicator.UpdateZahtjevZaUpis(zahtjev, ref odgovor));
