@@ -45,12 +45,10 @@ namespace eUpisi
                 // A body that is not a JSON array throws here and also becomes null. Json.NET
                 // ignores JSON members that have no matching property by default, so extra fields
                 // from the server are dropped without error.
-                List<DokumentacijaStavka> items = JsonConvert.DeserializeObject<List<DokumentacijaStavka>>(response);
-                result = items;
+                result = JsonConvert.DeserializeObject<List<DokumentacijaStavka>>(response);
             }
-            catch (Exception ex)
+            catch (Exception e)
             {
-                Exception e = ex;
                 // In a Windows Forms process without an attached console or debugger, this output
                 // is not visible, so failures in this class are otherwise silent.
                 Console.WriteLine(e.Message);
@@ -75,12 +73,10 @@ namespace eUpisi
                     webApiProxy.Credentials = new NetworkCredential(APIRoutesAndStuff.APIUsername, APIRoutesAndStuff.APIPass);
                     response = webApiProxy.DownloadString(APIRoutesAndStuff.GetZahtjevZaUpisKriterijiByZahtjevId(id));
                 }
-                List<ZahtjevZaUpisKriterij> items = JsonConvert.DeserializeObject<List<ZahtjevZaUpisKriterij>>(response);
-                result = items;
+                result = JsonConvert.DeserializeObject<List<ZahtjevZaUpisKriterij>>(response);
             }
-            catch (Exception ex)
+            catch (Exception e)
             {
-                Exception e = ex;
                 Console.WriteLine(e.Message);
                 result = null;
             }
@@ -102,12 +98,10 @@ namespace eUpisi
                     webApiProxy.Credentials = new NetworkCredential(APIRoutesAndStuff.APIUsername, APIRoutesAndStuff.APIPass);
                     response = webApiProxy.DownloadString(APIRoutesAndStuff.GetAllKriterijiBodovanja());
                 }
-                List<KriterijiBodovanja> items = JsonConvert.DeserializeObject<List<KriterijiBodovanja>>(response);
-                result = items;
+                result = JsonConvert.DeserializeObject<List<KriterijiBodovanja>>(response);
             }
-            catch (Exception ex)
+            catch (Exception e)
             {
-                Exception e = ex;
                 Console.WriteLine(e.Message);
                 result = null;
             }
@@ -133,12 +127,10 @@ namespace eUpisi
                     response = webApiProxy.DownloadString(APIRoutesAndStuff.CheckLoginByUsernameAndPass(username, pass));
                 }
                 // A JSON null body deserializes to null, the same value the catch returns.
-                Korisnik item = JsonConvert.DeserializeObject<Korisnik>(response);
-                result = item;
+                result = JsonConvert.DeserializeObject<Korisnik>(response);
             }
-            catch (Exception ex)
+            catch (Exception e)
             {
-                Exception e = ex;
                 Console.WriteLine(e.Message);
                 result = null;
             }
@@ -161,12 +153,10 @@ namespace eUpisi
                     webApiProxy.Credentials = new NetworkCredential(APIRoutesAndStuff.APIUsername, APIRoutesAndStuff.APIPass);
                     response = webApiProxy.DownloadString(APIRoutesAndStuff.GetMaxBrojZahtjevaByUKrugAndGodina(upisniKrugId, godina));
                 }
-                MaxBrojZahtjeva item = JsonConvert.DeserializeObject<MaxBrojZahtjeva>(response);
-                result = item;
+                result = JsonConvert.DeserializeObject<MaxBrojZahtjeva>(response);
             }
-            catch (Exception ex)
+            catch (Exception e)
             {
-                Exception e = ex;
                 Console.WriteLine(e.Message);
                 result = null;
             }
@@ -188,12 +178,10 @@ namespace eUpisi
                     webApiProxy.Credentials = new NetworkCredential(APIRoutesAndStuff.APIUsername, APIRoutesAndStuff.APIPass);
                     response = webApiProxy.DownloadString(APIRoutesAndStuff.GetUpisniKrugKapacitetByUpisniId(upisniKrugId));
                 }
-                List<UpisniKrugKapacitet> items = JsonConvert.DeserializeObject<List<UpisniKrugKapacitet>>(response);
-                result = items;
+                result = JsonConvert.DeserializeObject<List<UpisniKrugKapacitet>>(response);
             }
-            catch (Exception ex)
+            catch (Exception e)
             {
-                Exception e = ex;
                 Console.WriteLine(e.Message);
                 result = null;
             }
@@ -215,12 +203,10 @@ namespace eUpisi
                     webApiProxy.Credentials = new NetworkCredential(APIRoutesAndStuff.APIUsername, APIRoutesAndStuff.APIPass);
                     response = webApiProxy.DownloadString(APIRoutesAndStuff.GetAllClanovi());
                 }
-                List<Clan> items = JsonConvert.DeserializeObject<List<Clan>>(response);
-                result = items;
+                result = JsonConvert.DeserializeObject<List<Clan>>(response);
             }
-            catch (Exception ex)
+            catch (Exception e)
             {
-                Exception e = ex;
                 Console.WriteLine(e.Message);
                 result = null;
             }
@@ -242,12 +228,10 @@ namespace eUpisi
                     webApiProxy.Credentials = new NetworkCredential(APIRoutesAndStuff.APIUsername, APIRoutesAndStuff.APIPass);
                     response = webApiProxy.DownloadString(APIRoutesAndStuff.GetAllObjekti());
                 }
-                List<Objekt> items = JsonConvert.DeserializeObject<List<Objekt>>(response);
-                result = items;
+                result = JsonConvert.DeserializeObject<List<Objekt>>(response);
             }
-            catch (Exception ex)
+            catch (Exception e)
             {
-                Exception e = ex;
                 Console.WriteLine(e.Message);
                 result = null;
             }
@@ -270,12 +254,10 @@ namespace eUpisi
                     webApiProxy.Credentials = new NetworkCredential(APIRoutesAndStuff.APIUsername, APIRoutesAndStuff.APIPass);
                     response = webApiProxy.DownloadString(APIRoutesAndStuff.GetAllZahtjevObjektiByZahtjevId(id));
                 }
-                List<ZahtjevZaUpisObjekt> items = JsonConvert.DeserializeObject<List<ZahtjevZaUpisObjekt>>(response);
-                result = items;
+                result = JsonConvert.DeserializeObject<List<ZahtjevZaUpisObjekt>>(response);
             }
-            catch (Exception ex)
+            catch (Exception e)
             {
-                Exception e = ex;
                 Console.WriteLine(e.Message);
                 result = null;
             }
@@ -298,12 +280,10 @@ namespace eUpisi
                     webApiProxy.Credentials = new NetworkCredential(APIRoutesAndStuff.APIUsername, APIRoutesAndStuff.APIPass);
                     response = webApiProxy.DownloadString(APIRoutesAndStuff.GetAllZahtjeviZaUpis());
                 }
-                List<ZahtjevZaUpisClass> items = JsonConvert.DeserializeObject<List<ZahtjevZaUpisClass>>(response);
-                result = items;
+                result = JsonConvert.DeserializeObject<List<ZahtjevZaUpisClass>>(response);
             }
-            catch (Exception ex)
+            catch (Exception e)
             {
-                Exception e = ex;
                 Console.WriteLine(e.Message);
                 result = null;
             }
@@ -328,12 +308,10 @@ namespace eUpisi
                     // client. The list is used as received.
                     response = webApiProxy.DownloadString(APIRoutesAndStuff.GetAllZahtjeviZaUpisAktivanUpisniRok());
                 }
-                List<ZahtjevZaUpisClass> items = JsonConvert.DeserializeObject<List<ZahtjevZaUpisClass>>(response);
-                result = items;
+                result = JsonConvert.DeserializeObject<List<ZahtjevZaUpisClass>>(response);
             }
-            catch (Exception ex)
+            catch (Exception e)
             {
-                Exception e = ex;
                 Console.WriteLine(e.Message);
                 result = null;
             }
@@ -356,12 +334,10 @@ namespace eUpisi
                     webApiProxy.Credentials = new NetworkCredential(APIRoutesAndStuff.APIUsername, APIRoutesAndStuff.APIPass);
                     response = webApiProxy.DownloadString(APIRoutesAndStuff.GetAllEventLog());
                 }
-                List<EventLogClass> items = JsonConvert.DeserializeObject<List<EventLogClass>>(response);
-                result = items;
+                result = JsonConvert.DeserializeObject<List<EventLogClass>>(response);
             }
-            catch (Exception ex)
+            catch (Exception e)
             {
-                Exception e = ex;
                 Console.WriteLine(e.Message);
                 result = null;
             }
@@ -384,12 +360,10 @@ namespace eUpisi
                     webApiProxy.Credentials = new NetworkCredential(APIRoutesAndStuff.APIUsername, APIRoutesAndStuff.APIPass);
                     response = webApiProxy.DownloadString(APIRoutesAndStuff.GetAllZahtjeviByUpisniRokId(id));
                 }
-                List<ZahtjevZaUpisClass> items = JsonConvert.DeserializeObject<List<ZahtjevZaUpisClass>>(response);
-                result = items;
+                result = JsonConvert.DeserializeObject<List<ZahtjevZaUpisClass>>(response);
             }
-            catch (Exception ex)
+            catch (Exception e)
             {
-                Exception e = ex;
                 Console.WriteLine(e.Message);
                 result = null;
             }
@@ -412,12 +386,10 @@ namespace eUpisi
                     webApiProxy.Credentials = new NetworkCredential(APIRoutesAndStuff.APIUsername, APIRoutesAndStuff.APIPass);
                     response = webApiProxy.DownloadString(APIRoutesAndStuff.GetAllRezultatiByUpisni(id));
                 }
-                List<RezultatiClass> items = JsonConvert.DeserializeObject<List<RezultatiClass>>(response);
-                result = items;
+                result = JsonConvert.DeserializeObject<List<RezultatiClass>>(response);
             }
-            catch (Exception ex)
+            catch (Exception e)
             {
-                Exception e = ex;
                 Console.WriteLine(e.Message);
                 result = null;
             }
@@ -440,12 +412,10 @@ namespace eUpisi
                     webApiProxy.Credentials = new NetworkCredential(APIRoutesAndStuff.APIUsername, APIRoutesAndStuff.APIPass);
                     response = webApiProxy.DownloadString(APIRoutesAndStuff.GetPostavke());
                 }
-                Postavke item = JsonConvert.DeserializeObject<Postavke>(response);
-                result = item;
+                result = JsonConvert.DeserializeObject<Postavke>(response);
             }
-            catch (Exception ex)
+            catch (Exception e)
             {
-                Exception e = ex;
                 Console.WriteLine(e.Message);
                 result = null;
             }
@@ -468,12 +438,10 @@ namespace eUpisi
                     webApiProxy.Credentials = new NetworkCredential(APIRoutesAndStuff.APIUsername, APIRoutesAndStuff.APIPass);
                     response = webApiProxy.DownloadString(APIRoutesAndStuff.GetMaxAktivanUpisniKrug());
                 }
-                UpisniKrug item = JsonConvert.DeserializeObject<UpisniKrug>(response);
-                result = item;
+                result = JsonConvert.DeserializeObject<UpisniKrug>(response);
             }
-            catch (Exception ex)
+            catch (Exception e)
             {
-                Exception e = ex;
                 Console.WriteLine(e.Message);
                 result = null;
             }
@@ -498,12 +466,10 @@ namespace eUpisi
                 // Writes the raw body before parsing, so a malformed reply can still be inspected
                 // when a console is attached.
                 Console.WriteLine(response);
-                List<ZatvUpisniKrug> items = JsonConvert.DeserializeObject<List<ZatvUpisniKrug>>(response);
-                result = items;
+                result = JsonConvert.DeserializeObject<List<ZatvUpisniKrug>>(response);
             }
-            catch (Exception ex)
+            catch (Exception e)
             {
-                Exception e = ex;
                 Console.WriteLine(e.Message);
                 result = null;
             }
@@ -527,12 +493,10 @@ namespace eUpisi
                     response = webApiProxy.DownloadString(APIRoutesAndStuff.GetAllEventLog());
                 }
                 Console.WriteLine(response);
-                List<EventLogClass> items = JsonConvert.DeserializeObject<List<EventLogClass>>(response);
-                result = items;
+                result = JsonConvert.DeserializeObject<List<EventLogClass>>(response);
             }
-            catch (Exception ex)
+            catch (Exception e)
             {
-                Exception e = ex;
                 Console.WriteLine(e.Message);
                 result = null;
             }
@@ -555,12 +519,10 @@ namespace eUpisi
                     webApiProxy.Credentials = new NetworkCredential(APIRoutesAndStuff.APIUsername, APIRoutesAndStuff.APIPass);
                     response = webApiProxy.DownloadString(APIRoutesAndStuff.GetClanByEvidBroj(evidBroj));
                 }
-                Clan item = JsonConvert.DeserializeObject<Clan>(response);
-                result = item;
+                result = JsonConvert.DeserializeObject<Clan>(response);
             }
-            catch (Exception ex)
+            catch (Exception e)
             {
-                Exception e = ex;
                 Console.WriteLine(e.Message);
                 result = null;
             }
@@ -582,12 +544,10 @@ namespace eUpisi
                     webApiProxy.Credentials = new NetworkCredential(APIRoutesAndStuff.APIUsername, APIRoutesAndStuff.APIPass);
                     response = webApiProxy.DownloadString(APIRoutesAndStuff.GetClanById(id));
                 }
-                Clan item = JsonConvert.DeserializeObject<Clan>(response);
-                result = item;
+                result = JsonConvert.DeserializeObject<Clan>(response);
             }
-            catch (Exception ex)
+            catch (Exception e)
             {
-                Exception e = ex;
                 Console.WriteLine(e.Message);
                 result = null;
             }
@@ -610,12 +570,10 @@ namespace eUpisi
                     webApiProxy.Credentials = new NetworkCredential(APIRoutesAndStuff.APIUsername, APIRoutesAndStuff.APIPass);
                     response = webApiProxy.DownloadString(APIRoutesAndStuff.GetAllDokumentacijaBYZahtjevId(id));
                 }
-                List<ZahtjevZaUpisDokumentacija> items = JsonConvert.DeserializeObject<List<ZahtjevZaUpisDokumentacija>>(response);
-                result = items;
+                result = JsonConvert.DeserializeObject<List<ZahtjevZaUpisDokumentacija>>(response);
             }
-            catch (Exception ex)
+            catch (Exception e)
             {
-                Exception e = ex;
                 Console.WriteLine(e.Message);
                 result = null;
             }
@@ -637,12 +595,10 @@ namespace eUpisi
                     webApiProxy.Credentials = new NetworkCredential(APIRoutesAndStuff.APIUsername, APIRoutesAndStuff.APIPass);
                     response = webApiProxy.DownloadString(APIRoutesAndStuff.GetAllPrilozenaDokumentacijaBYZahtjevId(id));
                 }
-                List<ZahtjevZaUpisDokumentacija> items = JsonConvert.DeserializeObject<List<ZahtjevZaUpisDokumentacija>>(response);
-                result = items;
+                result = JsonConvert.DeserializeObject<List<ZahtjevZaUpisDokumentacija>>(response);
             }
-            catch (Exception ex)
+            catch (Exception e)
             {
-                Exception e = ex;
                 Console.WriteLine(e.Message);
                 result = null;
             }
@@ -665,12 +621,10 @@ namespace eUpisi
                     webApiProxy.Credentials = new NetworkCredential(APIRoutesAndStuff.APIUsername, APIRoutesAndStuff.APIPass);
                     response = webApiProxy.DownloadString(APIRoutesAndStuff.GetClanByOib(oib));
                 }
-                Clan item = JsonConvert.DeserializeObject<Clan>(response);
-                result = item;
+                result = JsonConvert.DeserializeObject<Clan>(response);
             }
-            catch (Exception ex)
+            catch (Exception e)
             {
-                Exception e = ex;
                 Console.WriteLine(e.Message);
                 result = null;
             }
@@ -692,12 +646,10 @@ namespace eUpisi
                     webApiProxy.Credentials = new NetworkCredential(APIRoutesAndStuff.APIUsername, APIRoutesAndStuff.APIPass);
                     response = webApiProxy.DownloadString(APIRoutesAndStuff.GetAllObjektiProgramiByObjektId(id));
                 }
-                List<ObjektProgram> items = JsonConvert.DeserializeObject<List<ObjektProgram>>(response);
-                result = items;
+                result = JsonConvert.DeserializeObject<List<ObjektProgram>>(response);
             }
-            catch (Exception ex)
+            catch (Exception e)
             {
-                Exception e = ex;
                 Console.WriteLine(e.Message);
                 result = null;
             }
@@ -719,12 +671,10 @@ namespace eUpisi
                     webApiProxy.Credentials = new NetworkCredential(APIRoutesAndStuff.APIUsername, APIRoutesAndStuff.APIPass);
                     response = webApiProxy.DownloadString(APIRoutesAndStuff.GetAllUpisniKrugovi());
                 }
-                List<UpisniKrug> items = JsonConvert.DeserializeObject<List<UpisniKrug>>(response);
-                result = items;
+                result = JsonConvert.DeserializeObject<List<UpisniKrug>>(response);
             }
-            catch (Exception ex)
+            catch (Exception e)
             {
-                Exception e = ex;
                 Console.WriteLine(e.Message);
                 result = null;
             }
@@ -746,12 +696,10 @@ namespace eUpisi
                     webApiProxy.Credentials = new NetworkCredential(APIRoutesAndStuff.APIUsername, APIRoutesAndStuff.APIPass);
                     response = webApiProxy.DownloadString(APIRoutesAndStuff.GetAllObjavaRezultata());
                 }
-                List<ObjavaRezultata> items = JsonConvert.DeserializeObject<List<ObjavaRezultata>>(response);
-                result = items;
+                result = JsonConvert.DeserializeObject<List<ObjavaRezultata>>(response);
             }
-            catch (Exception ex)
+            catch (Exception e)
             {
-                Exception e = ex;
                 Console.WriteLine(e.Message);
                 result = null;
             }
@@ -773,12 +721,10 @@ namespace eUpisi
                     webApiProxy.Credentials = new NetworkCredential(APIRoutesAndStuff.APIUsername, APIRoutesAndStuff.APIPass);
                     response = webApiProxy.DownloadString(APIRoutesAndStuff.GetAllZalbe());
                 }
-                List<Zalba> items = JsonConvert.DeserializeObject<List<Zalba>>(response);
-                result = items;
+                result = JsonConvert.DeserializeObject<List<Zalba>>(response);
             }
-            catch (Exception ex)
+            catch (Exception e)
             {
-                Exception e = ex;
                 Console.WriteLine(e.Message);
                 result = null;
             }
@@ -800,12 +746,10 @@ namespace eUpisi
                     webApiProxy.Credentials = new NetworkCredential(APIRoutesAndStuff.APIUsername, APIRoutesAndStuff.APIPass);
                     response = webApiProxy.DownloadString(APIRoutesAndStuff.GetAllDjelatnici());
                 }
-                List<Korisnik> items = JsonConvert.DeserializeObject<List<Korisnik>>(response);
-                result = items;
+                result = JsonConvert.DeserializeObject<List<Korisnik>>(response);
             }
-            catch (Exception ex)
+            catch (Exception e)
             {
-                Exception e = ex;
                 Console.WriteLine(e.Message);
                 result = null;
             }
@@ -827,12 +771,10 @@ namespace eUpisi
                     webApiProxy.Credentials = new NetworkCredential(APIRoutesAndStuff.APIUsername, APIRoutesAndStuff.APIPass);
                     response = webApiProxy.DownloadString(APIRoutesAndStuff.GetAllProgrami());
                 }
-                List<ProgramiClass> items = JsonConvert.DeserializeObject<List<ProgramiClass>>(response);
-                result = items;
+                result = JsonConvert.DeserializeObject<List<ProgramiClass>>(response);
             }
-            catch (Exception ex)
+            catch (Exception e)
             {
-                Exception e = ex;
                 Console.WriteLine(e.Message);
                 result = null;
             }
@@ -852,8 +794,7 @@ namespace eUpisi
                 // Indented formatting only adds whitespace. The server receives the same JSON
                 // values either way.
                 string json = JsonConvert.SerializeObject(item, Formatting.Indented);
-                HttpWebRequest httpWebRequest = null;
-                httpWebRequest = (HttpWebRequest)WebRequest.Create(APIRoutesAndStuff.AddNewZahtjevZaUpis());
+                HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(APIRoutesAndStuff.AddNewZahtjevZaUpis());
                 httpWebRequest.Credentials = new NetworkCredential(APIRoutesAndStuff.APIUsername, APIRoutesAndStuff.APIPass);
                 httpWebRequest.ContentType = "application/json";
                 httpWebRequest.Method = "POST";
@@ -893,9 +834,8 @@ namespace eUpisi
                 // responseStr shows a success status.
                 result = JsonConvert.DeserializeObject<ZahtjevZaUpisClass>(responseObject);
             }
-            catch (Exception ex)
+            catch (Exception e)
             {
-                Exception e = ex;
                 responseStr = e.Message;
                 Console.WriteLine(e.Message);
                 result = null;
@@ -913,9 +853,8 @@ namespace eUpisi
             {
                 GC.Collect();
                 string json = JsonConvert.SerializeObject(item, Formatting.Indented);
-                HttpWebRequest httpWebRequest = null;
                 // Same body type as AddZahtjevDokumentacijaStavkaFile. Only the route differs.
-                httpWebRequest = (HttpWebRequest)WebRequest.Create(APIRoutesAndStuff.AddZahtjevDokumentacijaStavka());
+                HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(APIRoutesAndStuff.AddZahtjevDokumentacijaStavka());
                 httpWebRequest.Credentials = new NetworkCredential(APIRoutesAndStuff.APIUsername, APIRoutesAndStuff.APIPass);
                 httpWebRequest.ContentType = "application/json";
                 httpWebRequest.Method = "POST";
@@ -936,9 +875,8 @@ namespace eUpisi
                 responseStr = dl.ToString();
                 result = true;
             }
-            catch (Exception ex)
+            catch (Exception e)
             {
-                Exception e = ex;
                 responseStr = e.Message;
                 Console.WriteLine(e.Message);
                 result = false;
@@ -956,8 +894,7 @@ namespace eUpisi
             {
                 GC.Collect();
                 string json = JsonConvert.SerializeObject(item, Formatting.Indented);
-                HttpWebRequest httpWebRequest = null;
-                httpWebRequest = (HttpWebRequest)WebRequest.Create(APIRoutesAndStuff.AddUpisniKrugKapacitet());
+                HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(APIRoutesAndStuff.AddUpisniKrugKapacitet());
                 httpWebRequest.Credentials = new NetworkCredential(APIRoutesAndStuff.APIUsername, APIRoutesAndStuff.APIPass);
                 httpWebRequest.ContentType = "application/json";
                 httpWebRequest.Method = "POST";
@@ -977,9 +914,8 @@ namespace eUpisi
                 responseStr = dl.ToString();
                 result = true;
             }
-            catch (Exception ex)
+            catch (Exception e)
             {
-                Exception e = ex;
                 responseStr = e.Message;
                 Console.WriteLine(e.Message);
                 result = false;
@@ -997,8 +933,7 @@ namespace eUpisi
             {
                 GC.Collect();
                 string json = JsonConvert.SerializeObject(item, Formatting.Indented);
-                HttpWebRequest httpWebRequest = null;
-                httpWebRequest = (HttpWebRequest)WebRequest.Create(APIRoutesAndStuff.AddZahtjevDokumentacijaStavkaFile());
+                HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(APIRoutesAndStuff.AddZahtjevDokumentacijaStavkaFile());
                 httpWebRequest.Credentials = new NetworkCredential(APIRoutesAndStuff.APIUsername, APIRoutesAndStuff.APIPass);
                 httpWebRequest.ContentType = "application/json";
                 httpWebRequest.Method = "POST";
@@ -1018,9 +953,8 @@ namespace eUpisi
                 responseStr = dl.ToString();
                 result = true;
             }
-            catch (Exception ex)
+            catch (Exception e)
             {
-                Exception e = ex;
                 responseStr = e.Message;
                 Console.WriteLine(e.Message);
                 result = false;
@@ -1039,8 +973,7 @@ namespace eUpisi
             {
                 GC.Collect();
                 string json = JsonConvert.SerializeObject(item, Formatting.Indented);
-                HttpWebRequest httpWebRequest = null;
-                httpWebRequest = (HttpWebRequest)WebRequest.Create(APIRoutesAndStuff.AddNewEventLog());
+                HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(APIRoutesAndStuff.AddNewEventLog());
                 httpWebRequest.Credentials = new NetworkCredential(APIRoutesAndStuff.APIUsername, APIRoutesAndStuff.APIPass);
                 httpWebRequest.ContentType = "application/json";
                 httpWebRequest.Method = "POST";
@@ -1060,9 +993,8 @@ namespace eUpisi
                 responseStr = dl.ToString();
                 result = true;
             }
-            catch (Exception ex)
+            catch (Exception e)
             {
-                Exception e = ex;
                 responseStr = e.Message;
                 Console.WriteLine(e.Message);
                 result = false;
@@ -1087,10 +1019,9 @@ namespace eUpisi
                     Djelatnik = operater,
                     Opis = opis
                 }, Formatting.Indented);
-                HttpWebRequest httpWebRequest = null;
                 // No Timeout is set on this request, so the HttpWebRequest default of 100 seconds
                 // applies. Every other POST in this class uses 3 seconds.
-                httpWebRequest = (HttpWebRequest)WebRequest.Create(APIRoutesAndStuff.AddNewEventLog());
+                HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(APIRoutesAndStuff.AddNewEventLog());
                 httpWebRequest.Credentials = new NetworkCredential(APIRoutesAndStuff.APIUsername, APIRoutesAndStuff.APIPass);
                 httpWebRequest.ContentType = "application/json";
                 httpWebRequest.Method = "POST";
@@ -1107,9 +1038,8 @@ namespace eUpisi
                 dl.AppendLine("HEADER: " + httpResponse.Headers.ToString());
                 httpResponse.Close();
             }
-            catch (Exception ex)
+            catch (Exception e)
             {
-                Exception e = ex;
                 Console.WriteLine(e.Message);
             }
         }
@@ -1125,8 +1055,7 @@ namespace eUpisi
             {
                 GC.Collect();
                 string json = JsonConvert.SerializeObject(item, Formatting.Indented);
-                HttpWebRequest httpWebRequest = null;
-                httpWebRequest = (HttpWebRequest)WebRequest.Create(APIRoutesAndStuff.AddNewClan());
+                HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(APIRoutesAndStuff.AddNewClan());
                 httpWebRequest.Credentials = new NetworkCredential(APIRoutesAndStuff.APIUsername, APIRoutesAndStuff.APIPass);
                 httpWebRequest.ContentType = "application/json";
                 httpWebRequest.Method = "POST";
@@ -1147,9 +1076,8 @@ namespace eUpisi
                 responseStr = dl.ToString();
                 result = true;
             }
-            catch (Exception ex)
+            catch (Exception e)
             {
-                Exception e = ex;
                 responseStr = e.Message;
                 Console.WriteLine(e.Message);
                 result = false;
@@ -1168,8 +1096,7 @@ namespace eUpisi
             {
                 GC.Collect();
                 string json = JsonConvert.SerializeObject(item, Formatting.Indented);
-                HttpWebRequest httpWebRequest = null;
-                httpWebRequest = (HttpWebRequest)WebRequest.Create(APIRoutesAndStuff.AddNewClan());
+                HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(APIRoutesAndStuff.AddNewClan());
                 httpWebRequest.Credentials = new NetworkCredential(APIRoutesAndStuff.APIUsername, APIRoutesAndStuff.APIPass);
                 httpWebRequest.ContentType = "application/json";
                 httpWebRequest.Method = "POST";
@@ -1195,9 +1122,8 @@ namespace eUpisi
                 responseStr = dl.ToString();
                 result = true;
             }
-            catch (Exception ex)
+            catch (Exception e)
             {
-                Exception e = ex;
                 responseStr = e.Message;
                 // On every failure path, id ends as -1, whatever value the caller passed in.
                 id = -1;
@@ -1217,8 +1143,7 @@ namespace eUpisi
             {
                 GC.Collect();
                 string json = JsonConvert.SerializeObject(item, Formatting.Indented);
-                HttpWebRequest httpWebRequest = null;
-                httpWebRequest = (HttpWebRequest)WebRequest.Create(APIRoutesAndStuff.AddNewUpisniKrug());
+                HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(APIRoutesAndStuff.AddNewUpisniKrug());
                 httpWebRequest.Credentials = new NetworkCredential(APIRoutesAndStuff.APIUsername, APIRoutesAndStuff.APIPass);
                 httpWebRequest.ContentType = "application/json";
                 httpWebRequest.Method = "POST";
@@ -1238,9 +1163,8 @@ namespace eUpisi
                 responseStr = dl.ToString();
                 result = true;
             }
-            catch (Exception ex)
+            catch (Exception e)
             {
-                Exception e = ex;
                 responseStr = e.Message;
                 Console.WriteLine(e.Message);
                 result = false;
@@ -1258,8 +1182,7 @@ namespace eUpisi
             {
                 GC.Collect();
                 string json = JsonConvert.SerializeObject(item, Formatting.Indented);
-                HttpWebRequest httpWebRequest = null;
-                httpWebRequest = (HttpWebRequest)WebRequest.Create(APIRoutesAndStuff.AddNewObjavaRezultata());
+                HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(APIRoutesAndStuff.AddNewObjavaRezultata());
                 httpWebRequest.Credentials = new NetworkCredential(APIRoutesAndStuff.APIUsername, APIRoutesAndStuff.APIPass);
                 httpWebRequest.ContentType = "application/json";
                 httpWebRequest.Method = "POST";
@@ -1279,9 +1202,8 @@ namespace eUpisi
                 responseStr = dl.ToString();
                 result = true;
             }
-            catch (Exception ex)
+            catch (Exception e)
             {
-                Exception e = ex;
                 responseStr = e.Message;
                 Console.WriteLine(e.Message);
                 result = false;
@@ -1300,8 +1222,7 @@ namespace eUpisi
             {
                 GC.Collect();
                 string json = JsonConvert.SerializeObject(item, Formatting.Indented);
-                HttpWebRequest httpWebRequest = null;
-                httpWebRequest = (HttpWebRequest)WebRequest.Create(APIRoutesAndStuff.AddNewDjelatnik());
+                HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(APIRoutesAndStuff.AddNewDjelatnik());
                 httpWebRequest.Credentials = new NetworkCredential(APIRoutesAndStuff.APIUsername, APIRoutesAndStuff.APIPass);
                 httpWebRequest.ContentType = "application/json";
                 httpWebRequest.Method = "POST";
@@ -1321,9 +1242,8 @@ namespace eUpisi
                 responseStr = dl.ToString();
                 result = true;
             }
-            catch (Exception ex)
+            catch (Exception e)
             {
-                Exception e = ex;
                 responseStr = e.Message;
                 Console.WriteLine(e.Message);
                 result = false;
@@ -1341,8 +1261,7 @@ namespace eUpisi
             {
                 GC.Collect();
                 string json = JsonConvert.SerializeObject(item, Formatting.Indented);
-                HttpWebRequest httpWebRequest = null;
-                httpWebRequest = (HttpWebRequest)WebRequest.Create(APIRoutesAndStuff.AddNewProgram());
+                HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(APIRoutesAndStuff.AddNewProgram());
                 httpWebRequest.Credentials = new NetworkCredential(APIRoutesAndStuff.APIUsername, APIRoutesAndStuff.APIPass);
                 httpWebRequest.ContentType = "application/json";
                 httpWebRequest.Method = "POST";
@@ -1362,9 +1281,8 @@ namespace eUpisi
                 responseStr = dl.ToString();
                 result = true;
             }
-            catch (Exception ex)
+            catch (Exception e)
             {
-                Exception e = ex;
                 responseStr = e.Message;
                 Console.WriteLine(e.Message);
                 result = false;
@@ -1382,8 +1300,7 @@ namespace eUpisi
             {
                 GC.Collect();
                 string json = JsonConvert.SerializeObject(item, Formatting.Indented);
-                HttpWebRequest httpWebRequest = null;
-                httpWebRequest = (HttpWebRequest)WebRequest.Create(APIRoutesAndStuff.AddNewObjekt());
+                HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(APIRoutesAndStuff.AddNewObjekt());
                 httpWebRequest.Credentials = new NetworkCredential(APIRoutesAndStuff.APIUsername, APIRoutesAndStuff.APIPass);
                 httpWebRequest.ContentType = "application/json";
                 httpWebRequest.Method = "POST";
@@ -1403,9 +1320,8 @@ namespace eUpisi
                 responseStr = dl.ToString();
                 result = true;
             }
-            catch (Exception ex)
+            catch (Exception e)
             {
-                Exception e = ex;
                 responseStr = e.Message;
                 Console.WriteLine(e.Message);
                 result = false;
@@ -1424,8 +1340,7 @@ namespace eUpisi
             {
                 GC.Collect();
                 string json = JsonConvert.SerializeObject(item, Formatting.Indented);
-                HttpWebRequest httpWebRequest = null;
-                httpWebRequest = (HttpWebRequest)WebRequest.Create(APIRoutesAndStuff.AddObjektProgram());
+                HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(APIRoutesAndStuff.AddObjektProgram());
                 httpWebRequest.Credentials = new NetworkCredential(APIRoutesAndStuff.APIUsername, APIRoutesAndStuff.APIPass);
                 httpWebRequest.ContentType = "application/json";
                 httpWebRequest.Method = "POST";
@@ -1445,9 +1360,8 @@ namespace eUpisi
                 responseStr = dl.ToString();
                 result = true;
             }
-            catch (Exception ex)
+            catch (Exception e)
             {
-                Exception e = ex;
                 responseStr = e.Message;
                 Console.WriteLine(e.Message);
                 result = false;
@@ -1465,8 +1379,7 @@ namespace eUpisi
             {
                 GC.Collect();
                 string json = JsonConvert.SerializeObject(item, Formatting.Indented);
-                HttpWebRequest httpWebRequest = null;
-                httpWebRequest = (HttpWebRequest)WebRequest.Create(APIRoutesAndStuff.AddNewZahtjevZaUpisObjekt());
+                HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(APIRoutesAndStuff.AddNewZahtjevZaUpisObjekt());
                 httpWebRequest.Credentials = new NetworkCredential(APIRoutesAndStuff.APIUsername, APIRoutesAndStuff.APIPass);
                 httpWebRequest.ContentType = "application/json";
                 httpWebRequest.Method = "POST";
@@ -1486,9 +1399,8 @@ namespace eUpisi
                 responseStr = dl.ToString();
                 result = true;
             }
-            catch (Exception ex)
+            catch (Exception e)
             {
-                Exception e = ex;
                 responseStr = e.Message;
                 Console.WriteLine(e.Message);
                 result = false;
@@ -1506,8 +1418,7 @@ namespace eUpisi
             {
                 GC.Collect();
                 string json = JsonConvert.SerializeObject(item, Formatting.Indented);
-                HttpWebRequest httpWebRequest = null;
-                httpWebRequest = (HttpWebRequest)WebRequest.Create(APIRoutesAndStuff.AddNewZahtjevZaUpisKriterij());
+                HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(APIRoutesAndStuff.AddNewZahtjevZaUpisKriterij());
                 httpWebRequest.Credentials = new NetworkCredential(APIRoutesAndStuff.APIUsername, APIRoutesAndStuff.APIPass);
                 httpWebRequest.ContentType = "application/json";
                 httpWebRequest.Method = "POST";
@@ -1527,9 +1438,8 @@ namespace eUpisi
                 responseStr = dl.ToString();
                 result = true;
             }
-            catch (Exception ex)
+            catch (Exception e)
             {
-                Exception e = ex;
                 responseStr = e.Message;
                 Console.WriteLine(e.Message);
                 result = false;
@@ -1553,22 +1463,20 @@ namespace eUpisi
                 string json = JsonConvert.SerializeObject(item, Formatting.Indented);
                 using (NXWebClient nxWebClient = new NXWebClient())
                 {
-                    NetworkCredential credentials = new NetworkCredential(APIRoutesAndStuff.APIUsername, APIRoutesAndStuff.APIPass);
                     nxWebClient.Headers[HttpRequestHeader.ContentType] = "application/json";
                     // UploadString converts the JSON string to bytes with this encoding. Without
                     // it, WebClient uses the system code page, and letters outside ASCII would be
                     // sent differently.
                     nxWebClient.Encoding = Encoding.UTF8;
-                    nxWebClient.Credentials = credentials;
+                    nxWebClient.Credentials = new NetworkCredential(APIRoutesAndStuff.APIUsername, APIRoutesAndStuff.APIPass);
                     // Only item.Id picks the route. The whole application is still sent as the
                     // body.
                     responseStr = nxWebClient.UploadString(APIRoutesAndStuff.UpdateALlNeaktivanDokumentacijaByZahtjevId(item.Id), "PUT", json);
                 }
                 result = true;
             }
-            catch (Exception ex)
+            catch (Exception e)
             {
-                Exception e = ex;
                 responseStr = e.Message;
                 Console.WriteLine(e.Message);
                 result = false;
@@ -1588,19 +1496,17 @@ namespace eUpisi
                 string json = JsonConvert.SerializeObject(item, Formatting.Indented);
                 using (NXWebClient nxWebClient = new NXWebClient())
                 {
-                    NetworkCredential credentials = new NetworkCredential(APIRoutesAndStuff.APIUsername, APIRoutesAndStuff.APIPass);
                     nxWebClient.Headers[HttpRequestHeader.ContentType] = "application/json";
                     nxWebClient.Encoding = Encoding.UTF8;
-                    nxWebClient.Credentials = credentials;
+                    nxWebClient.Credentials = new NetworkCredential(APIRoutesAndStuff.APIUsername, APIRoutesAndStuff.APIPass);
                     // The route builder name UpdateZahtrjevZaUpisDokumentacijaById is used as it
                     // stands.
                     responseStr = nxWebClient.UploadString(APIRoutesAndStuff.UpdateZahtrjevZaUpisDokumentacijaById(item.Id), "PUT", json);
                 }
                 result = true;
             }
-            catch (Exception ex)
+            catch (Exception e)
             {
-                Exception e = ex;
                 responseStr = e.Message;
                 Console.WriteLine(e.Message);
                 result = false;
@@ -1620,17 +1526,15 @@ namespace eUpisi
                 string json = JsonConvert.SerializeObject(item, Formatting.Indented);
                 using (NXWebClient nxWebClient = new NXWebClient())
                 {
-                    NetworkCredential credentials = new NetworkCredential(APIRoutesAndStuff.APIUsername, APIRoutesAndStuff.APIPass);
                     nxWebClient.Headers[HttpRequestHeader.ContentType] = "application/json";
                     nxWebClient.Encoding = Encoding.UTF8;
-                    nxWebClient.Credentials = credentials;
+                    nxWebClient.Credentials = new NetworkCredential(APIRoutesAndStuff.APIUsername, APIRoutesAndStuff.APIPass);
                     responseStr = nxWebClient.UploadString(APIRoutesAndStuff.UpdateUpisniKrugKapacitetById(item.Id), "PUT", json);
                 }
                 result = true;
             }
-            catch (Exception ex)
+            catch (Exception e)
             {
-                Exception e = ex;
                 responseStr = e.Message;
                 Console.WriteLine(e.Message);
                 result = false;
@@ -1651,17 +1555,15 @@ namespace eUpisi
                 string json = JsonConvert.SerializeObject(item, Formatting.Indented);
                 using (NXWebClient nxWebClient = new NXWebClient())
                 {
-                    NetworkCredential credentials = new NetworkCredential(APIRoutesAndStuff.APIUsername, APIRoutesAndStuff.APIPass);
                     nxWebClient.Headers[HttpRequestHeader.ContentType] = "application/json";
                     nxWebClient.Encoding = Encoding.UTF8;
-                    nxWebClient.Credentials = credentials;
+                    nxWebClient.Credentials = new NetworkCredential(APIRoutesAndStuff.APIUsername, APIRoutesAndStuff.APIPass);
                     responseStr = nxWebClient.UploadString(APIRoutesAndStuff.UpdateAllNeaktivanKriterijiByZahtjevId(item.Id), "PUT", json);
                 }
                 result = true;
             }
-            catch (Exception ex)
+            catch (Exception e)
             {
-                Exception e = ex;
                 responseStr = e.Message;
                 Console.WriteLine(e.Message);
                 result = false;
@@ -1681,17 +1583,15 @@ namespace eUpisi
                 string json = JsonConvert.SerializeObject(item, Formatting.Indented);
                 using (NXWebClient nxWebClient = new NXWebClient())
                 {
-                    NetworkCredential credentials = new NetworkCredential(APIRoutesAndStuff.APIUsername, APIRoutesAndStuff.APIPass);
                     nxWebClient.Headers[HttpRequestHeader.ContentType] = "application/json";
                     nxWebClient.Encoding = Encoding.UTF8;
-                    nxWebClient.Credentials = credentials;
+                    nxWebClient.Credentials = new NetworkCredential(APIRoutesAndStuff.APIUsername, APIRoutesAndStuff.APIPass);
                     responseStr = nxWebClient.UploadString(APIRoutesAndStuff.UpdateZahtjevZaUpisObjektById(item.Id), "PUT", json);
                 }
                 result = true;
             }
-            catch (Exception ex)
+            catch (Exception e)
             {
-                Exception e = ex;
                 responseStr = e.Message;
                 Console.WriteLine(e.Message);
                 result = false;
@@ -1712,17 +1612,15 @@ namespace eUpisi
                 string json = JsonConvert.SerializeObject(item, Formatting.Indented);
                 using (NXWebClient nxWebClient = new NXWebClient())
                 {
-                    NetworkCredential credentials = new NetworkCredential(APIRoutesAndStuff.APIUsername, APIRoutesAndStuff.APIPass);
                     nxWebClient.Headers[HttpRequestHeader.ContentType] = "application/json";
                     nxWebClient.Encoding = Encoding.UTF8;
-                    nxWebClient.Credentials = credentials;
+                    nxWebClient.Credentials = new NetworkCredential(APIRoutesAndStuff.APIUsername, APIRoutesAndStuff.APIPass);
                     responseStr = nxWebClient.UploadString(APIRoutesAndStuff.UpdateZahtjevObradjen(item.Id), "PUT", json);
                 }
                 result = true;
             }
-            catch (Exception ex)
+            catch (Exception e)
             {
-                Exception e = ex;
                 responseStr = e.Message;
                 Console.WriteLine(e.Message);
                 result = false;
@@ -1742,17 +1640,15 @@ namespace eUpisi
                 string json = JsonConvert.SerializeObject(item, Formatting.Indented);
                 using (NXWebClient nxWebClient = new NXWebClient())
                 {
-                    NetworkCredential credentials = new NetworkCredential(APIRoutesAndStuff.APIUsername, APIRoutesAndStuff.APIPass);
                     nxWebClient.Headers[HttpRequestHeader.ContentType] = "application/json";
                     nxWebClient.Encoding = Encoding.UTF8;
-                    nxWebClient.Credentials = credentials;
+                    nxWebClient.Credentials = new NetworkCredential(APIRoutesAndStuff.APIUsername, APIRoutesAndStuff.APIPass);
                     responseStr = nxWebClient.UploadString(APIRoutesAndStuff.UpdateZahtjevZakljucen(item.Id), "PUT", json);
                 }
                 result = true;
             }
-            catch (Exception ex)
+            catch (Exception e)
             {
-                Exception e = ex;
                 responseStr = e.Message;
                 Console.WriteLine(e.Message);
                 result = false;
@@ -1773,17 +1669,15 @@ namespace eUpisi
                 string json = JsonConvert.SerializeObject(item, Formatting.Indented);
                 using (NXWebClient nxWebClient = new NXWebClient())
                 {
-                    NetworkCredential credentials = new NetworkCredential(APIRoutesAndStuff.APIUsername, APIRoutesAndStuff.APIPass);
                     nxWebClient.Headers[HttpRequestHeader.ContentType] = "application/json";
                     nxWebClient.Encoding = Encoding.UTF8;
-                    nxWebClient.Credentials = credentials;
+                    nxWebClient.Credentials = new NetworkCredential(APIRoutesAndStuff.APIUsername, APIRoutesAndStuff.APIPass);
                     responseStr = nxWebClient.UploadString(APIRoutesAndStuff.UpdateClan(item.Id), "PUT", json);
                 }
                 result = true;
             }
-            catch (Exception ex)
+            catch (Exception e)
             {
-                Exception e = ex;
                 responseStr = e.Message;
                 Console.WriteLine(e.Message);
                 result = false;
@@ -1804,17 +1698,15 @@ namespace eUpisi
                 string json = JsonConvert.SerializeObject(item, Formatting.Indented);
                 using (NXWebClient nxWebClient = new NXWebClient())
                 {
-                    NetworkCredential credentials = new NetworkCredential(APIRoutesAndStuff.APIUsername, APIRoutesAndStuff.APIPass);
                     nxWebClient.Headers[HttpRequestHeader.ContentType] = "application/json";
                     nxWebClient.Encoding = Encoding.UTF8;
-                    nxWebClient.Credentials = credentials;
+                    nxWebClient.Credentials = new NetworkCredential(APIRoutesAndStuff.APIUsername, APIRoutesAndStuff.APIPass);
                     responseStr = nxWebClient.UploadString(APIRoutesAndStuff.UpdateZalbaPrimljenaById(item.Id), "PUT", json);
                 }
                 result = true;
             }
-            catch (Exception ex)
+            catch (Exception e)
             {
-                Exception e = ex;
                 responseStr = e.Message;
                 Console.WriteLine(e.Message);
                 result = false;
@@ -1834,17 +1726,15 @@ namespace eUpisi
                 string json = JsonConvert.SerializeObject(item, Formatting.Indented);
                 using (NXWebClient nxWebClient = new NXWebClient())
                 {
-                    NetworkCredential credentials = new NetworkCredential(APIRoutesAndStuff.APIUsername, APIRoutesAndStuff.APIPass);
                     nxWebClient.Headers[HttpRequestHeader.ContentType] = "application/json";
                     nxWebClient.Encoding = Encoding.UTF8;
-                    nxWebClient.Credentials = credentials;
+                    nxWebClient.Credentials = new NetworkCredential(APIRoutesAndStuff.APIUsername, APIRoutesAndStuff.APIPass);
                     responseStr = nxWebClient.UploadString(APIRoutesAndStuff.UpdateZalbaNePrimljenaById(item.Id), "PUT", json);
                 }
                 result = true;
             }
-            catch (Exception ex)
+            catch (Exception e)
             {
-                Exception e = ex;
                 responseStr = e.Message;
                 Console.WriteLine(e.Message);
                 result = false;
@@ -1865,17 +1755,15 @@ namespace eUpisi
                 string json = JsonConvert.SerializeObject(item, Formatting.Indented);
                 using (NXWebClient nxWebClient = new NXWebClient())
                 {
-                    NetworkCredential credentials = new NetworkCredential(APIRoutesAndStuff.APIUsername, APIRoutesAndStuff.APIPass);
                     nxWebClient.Headers[HttpRequestHeader.ContentType] = "application/json";
                     nxWebClient.Encoding = Encoding.UTF8;
-                    nxWebClient.Credentials = credentials;
+                    nxWebClient.Credentials = new NetworkCredential(APIRoutesAndStuff.APIUsername, APIRoutesAndStuff.APIPass);
                     responseStr = nxWebClient.UploadString(APIRoutesAndStuff.UpdateZahtjevOtkljucajById(item.Id), "PUT", json);
                 }
                 result = true;
             }
-            catch (Exception ex)
+            catch (Exception e)
             {
-                Exception e = ex;
                 responseStr = e.Message;
                 Console.WriteLine(e.Message);
                 result = false;
@@ -1895,17 +1783,15 @@ namespace eUpisi
                 string json = JsonConvert.SerializeObject(item, Formatting.Indented);
                 using (NXWebClient nxWebClient = new NXWebClient())
                 {
-                    NetworkCredential credentials = new NetworkCredential(APIRoutesAndStuff.APIUsername, APIRoutesAndStuff.APIPass);
                     nxWebClient.Headers[HttpRequestHeader.ContentType] = "application/json";
                     nxWebClient.Encoding = Encoding.UTF8;
-                    nxWebClient.Credentials = credentials;
+                    nxWebClient.Credentials = new NetworkCredential(APIRoutesAndStuff.APIUsername, APIRoutesAndStuff.APIPass);
                     responseStr = nxWebClient.UploadString(APIRoutesAndStuff.UpdateObjektProgramById(item.Id), "PUT", json);
                 }
                 result = true;
             }
-            catch (Exception ex)
+            catch (Exception e)
             {
-                Exception e = ex;
                 responseStr = e.Message;
                 Console.WriteLine(e.Message);
                 result = false;
@@ -1926,17 +1812,15 @@ namespace eUpisi
                 string json = JsonConvert.SerializeObject(item, Formatting.Indented);
                 using (NXWebClient nxWebClient = new NXWebClient())
                 {
-                    NetworkCredential credentials = new NetworkCredential(APIRoutesAndStuff.APIUsername, APIRoutesAndStuff.APIPass);
                     nxWebClient.Headers[HttpRequestHeader.ContentType] = "application/json";
                     nxWebClient.Encoding = Encoding.UTF8;
-                    nxWebClient.Credentials = credentials;
+                    nxWebClient.Credentials = new NetworkCredential(APIRoutesAndStuff.APIUsername, APIRoutesAndStuff.APIPass);
                     responseStr = nxWebClient.UploadString(APIRoutesAndStuff.UpdateZahtjevZaUpis(item.Id), "PUT", json);
                 }
                 result = true;
             }
-            catch (Exception ex)
+            catch (Exception e)
             {
-                Exception e = ex;
                 responseStr = e.Message;
                 Console.WriteLine(e.Message);
                 result = false;
@@ -1956,17 +1840,15 @@ namespace eUpisi
                 string json = JsonConvert.SerializeObject(item, Formatting.Indented);
                 using (NXWebClient nxWebClient = new NXWebClient())
                 {
-                    NetworkCredential credentials = new NetworkCredential(APIRoutesAndStuff.APIUsername, APIRoutesAndStuff.APIPass);
                     nxWebClient.Headers[HttpRequestHeader.ContentType] = "application/json";
                     nxWebClient.Encoding = Encoding.UTF8;
-                    nxWebClient.Credentials = credentials;
+                    nxWebClient.Credentials = new NetworkCredential(APIRoutesAndStuff.APIUsername, APIRoutesAndStuff.APIPass);
                     responseStr = nxWebClient.UploadString(APIRoutesAndStuff.UpdateUpisniKrugById(item.Id), "PUT", json);
                 }
                 result = true;
             }
-            catch (Exception ex)
+            catch (Exception e)
             {
-                Exception e = ex;
                 responseStr = e.Message;
                 Console.WriteLine(e.Message);
                 result = false;
@@ -1987,17 +1869,15 @@ namespace eUpisi
                 string json = JsonConvert.SerializeObject(item, Formatting.Indented);
                 using (NXWebClient nxWebClient = new NXWebClient())
                 {
-                    NetworkCredential credentials = new NetworkCredential(APIRoutesAndStuff.APIUsername, APIRoutesAndStuff.APIPass);
                     nxWebClient.Headers[HttpRequestHeader.ContentType] = "application/json";
                     nxWebClient.Encoding = Encoding.UTF8;
-                    nxWebClient.Credentials = credentials;
+                    nxWebClient.Credentials = new NetworkCredential(APIRoutesAndStuff.APIUsername, APIRoutesAndStuff.APIPass);
                     responseStr = nxWebClient.UploadString(APIRoutesAndStuff.UpdateObjavaRezultataId(item.Id), "PUT", json);
                 }
                 result = true;
             }
-            catch (Exception ex)
+            catch (Exception e)
             {
-                Exception e = ex;
                 responseStr = e.Message;
                 Console.WriteLine(e.Message);
                 result = false;
@@ -2017,17 +1897,15 @@ namespace eUpisi
                 string json = JsonConvert.SerializeObject(item, Formatting.Indented);
                 using (NXWebClient nxWebClient = new NXWebClient())
                 {
-                    NetworkCredential credentials = new NetworkCredential(APIRoutesAndStuff.APIUsername, APIRoutesAndStuff.APIPass);
                     nxWebClient.Headers[HttpRequestHeader.ContentType] = "application/json";
                     nxWebClient.Encoding = Encoding.UTF8;
-                    nxWebClient.Credentials = credentials;
+                    nxWebClient.Credentials = new NetworkCredential(APIRoutesAndStuff.APIUsername, APIRoutesAndStuff.APIPass);
                     responseStr = nxWebClient.UploadString(APIRoutesAndStuff.UpdateDjelatnik(item.Id), "PUT", json);
                 }
                 result = true;
             }
-            catch (Exception ex)
+            catch (Exception e)
             {
-                Exception e = ex;
                 responseStr = e.Message;
                 Console.WriteLine(e.Message);
                 result = false;
@@ -2047,17 +1925,15 @@ namespace eUpisi
                 string json = JsonConvert.SerializeObject(item, Formatting.Indented);
                 using (NXWebClient nxWebClient = new NXWebClient())
                 {
-                    NetworkCredential credentials = new NetworkCredential(APIRoutesAndStuff.APIUsername, APIRoutesAndStuff.APIPass);
                     nxWebClient.Headers[HttpRequestHeader.ContentType] = "application/json";
                     nxWebClient.Encoding = Encoding.UTF8;
-                    nxWebClient.Credentials = credentials;
+                    nxWebClient.Credentials = new NetworkCredential(APIRoutesAndStuff.APIUsername, APIRoutesAndStuff.APIPass);
                     responseStr = nxWebClient.UploadString(APIRoutesAndStuff.UpdateObjekt(item.Id), "PUT", json);
                 }
                 result = true;
             }
-            catch (Exception ex)
+            catch (Exception e)
             {
-                Exception e = ex;
                 responseStr = e.Message;
                 Console.WriteLine(e.Message);
                 result = false;
@@ -2077,17 +1953,15 @@ namespace eUpisi
                 string json = JsonConvert.SerializeObject(item, Formatting.Indented);
                 using (NXWebClient nxWebClient = new NXWebClient())
                 {
-                    NetworkCredential credentials = new NetworkCredential(APIRoutesAndStuff.APIUsername, APIRoutesAndStuff.APIPass);
                     nxWebClient.Headers[HttpRequestHeader.ContentType] = "application/json";
                     nxWebClient.Encoding = Encoding.UTF8;
-                    nxWebClient.Credentials = credentials;
+                    nxWebClient.Credentials = new NetworkCredential(APIRoutesAndStuff.APIUsername, APIRoutesAndStuff.APIPass);
                     responseStr = nxWebClient.UploadString(APIRoutesAndStuff.UpdateProgram(item.Id), "PUT", json);
                 }
                 result = true;
             }
-            catch (Exception ex)
+            catch (Exception e)
             {
-                Exception e = ex;
                 responseStr = e.Message;
                 Console.WriteLine(e.Message);
                 result = false;

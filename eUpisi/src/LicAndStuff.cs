@@ -80,7 +80,7 @@ namespace eUpisi
                     return true;
                 }
             }
-            catch (Exception e)
+            catch (Exception)
             {
                 return false;
             }
