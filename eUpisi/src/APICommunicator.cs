@@ -1109,10 +1109,10 @@ namespace eUpisi
                 }
                 HttpWebResponse httpResponse = httpWebRequest.GetResponse() as HttpWebResponse;
                 // The reply is read to its end and parsed as a Clan. Only its Id is kept.
-                string FileInJsonFormat = new StreamReader(httpResponse.GetResponseStream()).ReadToEnd();
+                string responseObject = new StreamReader(httpResponse.GetResponseStream()).ReadToEnd();
                 // A JSON null reply makes this line throw. The catch then reports false and -1
                 // even though the POST returned a success status.
-                id = JsonConvert.DeserializeObject<Clan>(FileInJsonFormat).Id;
+                id = JsonConvert.DeserializeObject<Clan>(responseObject).Id;
                 Console.WriteLine();
                 StringBuilder dl = new StringBuilder();
                 dl.AppendLine("STATUS CODE: " + httpResponse.StatusCode.ToString());
@@ -1499,9 +1499,7 @@ namespace eUpisi
                     nxWebClient.Headers[HttpRequestHeader.ContentType] = "application/json";
                     nxWebClient.Encoding = Encoding.UTF8;
                     nxWebClient.Credentials = new NetworkCredential(APIRoutesAndStuff.APIUsername, APIRoutesAndStuff.APIPass);
-                    // The route builder name UpdateZahtrjevZaUpisDokumentacijaById is used as it
-                    // stands.
-                    responseStr = nxWebClient.UploadString(APIRoutesAndStuff.UpdateZahtrjevZaUpisDokumentacijaById(item.Id), "PUT", json);
+                    responseStr = nxWebClient.UploadString(APIRoutesAndStuff.UpdateZahtjevZaUpisDokumentacijaById(item.Id), "PUT", json);
                 }
                 result = true;
             }

@@ -458,7 +458,7 @@ namespace eUpisi
 
         #region ZAHTJEV ZA UPIS DOKUMENTACIJA 
 
-        public static string UpdateZahtrjevZaUpisDokumentacijaById(int id)
+        public static string UpdateZahtjevZaUpisDokumentacijaById(int id)
         {
             return GetServerCombinedString() + "/upd/zahtjev/za/upis/dokumentacija/by/id/" + id;
         }

@@ -6,7 +6,7 @@ using Xunit;
 namespace eUpisi.Tests
 {
     /// <summary>
-    /// The jobs that APICommunicator does, against the API stand-in and its data file.
+    /// What APICommunicator does, against the API stand-in and its data file.
     /// </summary>
     [Collection("Api")]
     public class ApiTests
